@@ -1,10 +1,33 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using Crestron.SimplSharp;
 using Crestron.SimplSharp.CrestronXmlLinq;
 
 namespace BluOs 
 {
+	/// <summary>
+	/// The presets stored on the device
+	/// </summary>
+	public class PresetsContext
+	{
+        public List<PresetItem> Items;
+
+        public PresetsContext()
+		{
+            this.Items = new List<PresetItem>();
+		}
+
+        public PresetsContext(XElement data)
+        {
+            this.Items = new List<PresetItem>();
+            foreach (var preset in data.Elements("preset"))
+            {
+                this.Items.Add(new PresetItem(preset));
+            }
+        }
+    }
+
 	/// <summary>
 	/// One preset stored on the device
 	/// </summary>
