@@ -71,17 +71,24 @@ namespace BluOs.Tests
         /// <summary>Waits until the output holds the value, and fails when it doesn't within the time.</summary>
         public void WaitFor(string name, string value, int timeoutMs = 8000)
         {
-            WaitUntil(() => Processor.Output(name) == value, timeoutMs, name + " = " + value + ", but it is " + Processor.Output(name));
+            var held = Within(timeoutMs, () => Processor.Output(name) == value);
+            Assert.True(held, "Timed out waiting for " + name + " = " + value + ", but it is " + Processor.Output(name));
         }
 
         public static void WaitUntil(Func<bool> condition, int timeoutMs, string what)
         {
+            Assert.True(Within(timeoutMs, condition), "Timed out waiting for " + what);
+        }
+
+        private static bool Within(int timeoutMs, Func<bool> condition)
+        {
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.ElapsedMilliseconds < timeoutMs, "Timed out waiting for " + what);
+                if (watch.ElapsedMilliseconds > timeoutMs) return false;
                 Thread.Sleep(20);
             }
+            return true;
         }
 
         public void Dispose()
