@@ -343,6 +343,59 @@ namespace BluOs.Tests
             }
         }
 
+        [Fact]
+        public void SecondBrowsePageRowsOpenAndAutoplayTheirOwnItems()
+        {
+            using (var rig = new ModuleRig())
+            {
+                rig.Connect();
+                rig.Press("MAINLISTITEMSELECT", 1);
+                rig.WaitFor("MAINLISTTITLE", "Library");
+                rig.Press("MAINLISTITEMSELECT", 1);
+                rig.WaitFor("LISTNEXTBUTTONVISIBILITY", "1");
+                rig.Press("LISTNEXT");
+                rig.WaitFor("MAINLISTITEMTEXT1[1]", "Album 51");
+                rig.Press("MAINLISTITEMCONTEXTSELECT", 1);
+                rig.WaitFor("CONTEXTMENUITEMTEXT[1]", "Play Now");
+                rig.Press("CONTEXTMENUITEMSELECT", 1);
+                rig.WaitFor("TITLE1TEXTFEEDBACK", "Song 51-1");
+                Device(rig).MainListItemPlayAll(2);
+                rig.WaitFor("TITLE1TEXTFEEDBACK", "Song 52-1");
+            }
+        }
+
+        [Fact]
+        public void FiftiethQueuedSongIsMarkedOnTheFirstPage()
+        {
+            using (var rig = new ModuleRig())
+            {
+                rig.Connect();
+                rig.Processor.SetAnalog("NAVIGATIONSELECT", 2);
+                rig.WaitFor("MAINLISTTITLE", "Queue (1-50 of 60)");
+                rig.Press("MAINLISTITEMSELECT", 50);
+                rig.WaitFor("TITLE1TEXTFEEDBACK", "Song 17-2");
+                rig.WaitFor("MAINLISTITEMTYPE[50]", "6");
+                rig.Processor.SetAnalog("NAVIGATIONSELECT", 0);
+                rig.WaitFor("NAVIGATIONSELECTION", "0");
+                rig.Processor.SetAnalog("NAVIGATIONSELECT", 2);
+                rig.WaitFor("NAVIGATIONSELECTION", "2");
+                Thread.Sleep(1000);
+                Assert.Equal("Queue (1-50 of 60)", rig.Processor.Output("MAINLISTTITLE"));
+            }
+        }
+
+        [Fact]
+        public void PresetWithoutImageShowsTheNoArtworkImage()
+        {
+            using (var rig = new ModuleRig())
+            {
+                rig.Connect();
+                rig.Processor.SetAnalog("NAVIGATIONSELECT", 1);
+                rig.WaitFor("MAINLISTITEMTEXT1[3]", "Album 7");
+                rig.WaitFor("MAINLISTITEMIMAGEURL[3]", rig.Url("/images/noartwork.jpg"));
+            }
+        }
+
         internal static BluOsDevice Device(ModuleRig rig)
         {
             var field = rig.Processor.Module.GetType().GetField("DEVICE", BindingFlags.Instance | BindingFlags.NonPublic);

@@ -688,9 +688,9 @@ namespace BluOs {
             int joinIndex = join - 1;
             switch (_currentNavSelection) {
                 case NavBrowse: {
-                    if (_browseContext.Items[joinIndex].ContextMenuKey != null) {
+                    if (_browseContext.Items[joinIndex + _browseContext.Start].ContextMenuKey != null) {
                         SetContextMenuVisibility(Show);
-                        _httpComm.Get(DeviceAddress + "/Browse?key=" + _browseContext.Items[joinIndex].ContextMenuKey, ParseContextMenuResponse);
+                        _httpComm.Get(DeviceAddress + "/Browse?key=" + _browseContext.Items[joinIndex + _browseContext.Start].ContextMenuKey, ParseContextMenuResponse);
                     }
                     break;
                 }
@@ -712,7 +712,7 @@ namespace BluOs {
         }
 
         public void MainListItemPlayAll(ushort join) {
-            int joinIndex = join - 1;
+            int joinIndex = join - 1 + _browseContext.Start;
             if (_browseContext.Items[joinIndex].AutoPlayUrl != null) {
                 _httpComm.Get(DeviceAddress + _browseContext.Items[joinIndex].AutoPlayUrl, null);
             }

@@ -58,7 +58,7 @@ namespace BluOs
             }
             else
             {
-                this.Image = "images/noartwork.jpg";
+                this.Image = "/images/noartwork.jpg";
             }
 
             if (data.Attribute("url") != null)

@@ -24,7 +24,7 @@ namespace BluOs
 			End = 49;
 		}
 
-		public ushort ScrollToItem { get { return (ushort)(NowPlayingIndex % 50); } }
+		public ushort ScrollToItem { get { return (ushort)((NowPlayingIndex - 1) % 50 + 1); } }
 
 		public void UpdateLengthAndEndpoints(XElement data)
 		{
@@ -60,7 +60,7 @@ namespace BluOs
 
 			if (NowPlayingIndex > 1)
 			{
-				Start = (NowPlayingIndex / 50) * 50;
+				Start = ((NowPlayingIndex - 1) / 50) * 50;
 				if (Length > Start + 49)
 					End = Start + 49;
 				else
