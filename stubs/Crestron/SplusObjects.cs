@@ -1,5 +1,6 @@
 // Stand-in for Crestron's SIMPL+ runtime: the base class, signals and library functions that a module
-// compiled by the SIMPL+ compiler derives from and calls. Handlers run on the thread that sets the input.
+// compiled by the SIMPL+ compiler derives from and calls. Handlers run on the thread that sets the input;
+// an output reports each change of its value, in the order of the changes.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -52,6 +53,7 @@ namespace Crestron.Logos.SplusObjects
     {
         internal Action<string> Report;
         protected readonly uint ArrayIndex;
+        protected readonly object Sync = new object();
 
         protected Signal(uint arrayIndex)
         {
@@ -146,9 +148,12 @@ namespace Crestron.Logos.SplusObjects
             set
             {
                 var state = (ushort)(value > 0 ? 1 : 0);
-                if (_value == state) return;
-                _value = state;
-                if (Report != null) Report(state.ToString());
+                lock (Sync)
+                {
+                    if (_value == state) return;
+                    _value = state;
+                    if (Report != null) Report(state.ToString());
+                }
             }
         }
     }
@@ -166,9 +171,12 @@ namespace Crestron.Logos.SplusObjects
             get { return _value; }
             set
             {
-                if (_value == value) return;
-                _value = value;
-                if (Report != null) Report(value.ToString());
+                lock (Sync)
+                {
+                    if (_value == value) return;
+                    _value = value;
+                    if (Report != null) Report(value.ToString());
+                }
             }
         }
     }
@@ -183,9 +191,12 @@ namespace Crestron.Logos.SplusObjects
 
         public void UpdateValue(string value)
         {
-            if (_value == value) return;
-            _value = value;
-            if (Report != null) Report(value);
+            lock (Sync)
+            {
+                if (_value == value) return;
+                _value = value;
+                if (Report != null) Report(value);
+            }
         }
 
         public override string ToString()
