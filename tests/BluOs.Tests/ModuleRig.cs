@@ -53,6 +53,16 @@ namespace BluOs.Tests
             WaitFor("MAINLISTITEMTEXT1[1]", "Library");
         }
 
+        /// <summary>Connects, then enters the library's album list.</summary>
+        public void OpenAlbums()
+        {
+            Connect();
+            Press("MAINLISTITEMSELECT", 1);
+            WaitFor("MAINLISTTITLE", "Library");
+            Press("MAINLISTITEMSELECT", 1);
+            WaitFor("MAINLISTITEMTEXT1[1]", "Album 1");
+        }
+
         public void Press(string name, uint index = 0)
         {
             Processor.Press(name, index);

@@ -119,10 +119,7 @@ namespace BluOs.Tests
         {
             using (var rig = new ModuleRig())
             {
-                rig.Connect();
-                rig.Press("MAINLISTITEMSELECT", 1);
-                rig.WaitFor("MAINLISTTITLE", "Library");
-                rig.Press("MAINLISTITEMSELECT", 1);
+                rig.OpenAlbums();
                 rig.WaitFor("MAINLISTITEMCONTEXTMENUVISIBILITY[2]", "1");
                 rig.Press("MAINLISTITEMCONTEXTSELECT", 2);
                 rig.WaitFor("CONTEXTMENUVISIBILITY", "1");
@@ -332,11 +329,7 @@ namespace BluOs.Tests
         {
             using (var rig = new ModuleRig())
             {
-                rig.Connect();
-                rig.Press("MAINLISTITEMSELECT", 1);
-                rig.WaitFor("MAINLISTTITLE", "Library");
-                rig.Press("MAINLISTITEMSELECT", 1);
-                rig.WaitFor("MAINLISTITEMTEXT1[1]", "Album 1");
+                rig.OpenAlbums();
                 Device(rig).MainListItemPlayAll(2);
                 rig.WaitFor("TITLE1TEXTFEEDBACK", "Song 2-1");
                 Assert.Contains("GET /Play?album=2&track=1", rig.Requests);
@@ -348,10 +341,7 @@ namespace BluOs.Tests
         {
             using (var rig = new ModuleRig())
             {
-                rig.Connect();
-                rig.Press("MAINLISTITEMSELECT", 1);
-                rig.WaitFor("MAINLISTTITLE", "Library");
-                rig.Press("MAINLISTITEMSELECT", 1);
+                rig.OpenAlbums();
                 rig.WaitFor("LISTNEXTBUTTONVISIBILITY", "1");
                 rig.Press("LISTNEXT");
                 rig.WaitFor("MAINLISTITEMTEXT1[1]", "Album 51");
