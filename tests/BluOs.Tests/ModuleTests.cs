@@ -147,6 +147,10 @@ namespace BluOs.Tests
                 rig.Press("CONTEXTMENUITEMSELECT", 3);
                 rig.WaitFor("MAINLISTTITLE", "Queue (Empty)");
                 rig.WaitFor("CONTEXTMENUVISIBILITY", "0");
+                rig.WaitFor("SERVICENAME", "");
+                rig.Press("PRESETRECALL", 3);
+                rig.WaitFor("TITLE1TEXTFEEDBACK", "Song 7-1");
+                rig.WaitFor("STATIONIMAGEURL", rig.Url("/images/LibraryIcon.png"));
             }
         }
 

@@ -292,7 +292,7 @@ namespace BluOs {
                     }
                 } else {
                     if (_currentService.Name != String.Empty) {
-                        _currentService.Name = String.Empty;
+                        _currentService = new Service();
                         SetServiceNameFeedback(String.Empty);
                     }
                 }
