@@ -1073,13 +1073,13 @@ namespace BluOs {
 
         private void UpdateTransportsVisibility(XElement actions) {
             // Initialize the controls
-            ushort back = 0;
-            ushort skip = 0;
-                ushort skipCount = 0;
-                ushort love = 0;
-                ushort ban = 0;
-            ushort shuffle = 0;
-            ushort repeat = 0;
+            ushort back = Hide;
+            ushort skip = Hide;
+                ushort skipCount = Hide;
+                ushort love = Hide;
+                ushort ban = Hide;
+            ushort shuffle = Hide;
+            ushort repeat = Hide;
 
             // Switch button visibilities depending on service
             switch (_currentService.Type) {

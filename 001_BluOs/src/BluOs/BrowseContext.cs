@@ -275,22 +275,22 @@ namespace BluOs
 
         public BrowseItem()
         {
-            Type = 7;
+            Type = BluOsDevice.ListItemTypeText;
             Text1 = string.Empty;
             Text2 = string.Empty;
             HasImage = false;
-            AutoPlayState = 0;
-            ContextMenuState = 0;
+            AutoPlayState = BluOsDevice.Hide;
+            ContextMenuState = BluOsDevice.Hide;
         }
 
         public BrowseItem(string text)
         {
-            Type = 7;
+            Type = BluOsDevice.ListItemTypeText;
             Text1 = text;
             Text2 = string.Empty;
             HasImage = false;
-            AutoPlayState = 0;
-            ContextMenuState = 0;
+            AutoPlayState = BluOsDevice.Hide;
+            ContextMenuState = BluOsDevice.Hide;
         }
 
         public BrowseItem(XElement data)
@@ -300,43 +300,43 @@ namespace BluOs
                 switch (data.Attribute("type").Value)
                 {
                     case "link":
-                        Type = 0;
+                        Type = BluOsDevice.ListItemTypeLink;
                         break;
                     case "audio":
-                        Type = 1;
+                        Type = BluOsDevice.ListItemTypeAudio;
                         break;
                     case "artist":
-                        Type = 2;
+                        Type = BluOsDevice.ListItemTypeArtist;
                         break;
                     case "composer":
-                        Type = 3;
+                        Type = BluOsDevice.ListItemTypeComposer;
                         break;
                     case "album":
-                        Type = 4;
+                        Type = BluOsDevice.ListItemTypeAlbum;
                         break;
                     case "playlist":
-                        Type = 5;
+                        Type = BluOsDevice.ListItemTypePlaylist;
                         break;
                     case "track":
-                        Type = 6;
+                        Type = BluOsDevice.ListItemTypeTrack;
                         break;
                     case "text":
-                        Type = 7;
+                        Type = BluOsDevice.ListItemTypeText;
                         break;
                     case "section":
-                        Type = 8;
+                        Type = BluOsDevice.ListItemTypeSection;
                         break;
                     case "folder":
-                        Type = 9;
+                        Type = BluOsDevice.ListItemTypeFolder;
                         break;
                     default:
-                        Type = 7;
+                        Type = BluOsDevice.ListItemTypeText;
                         break;
                 }
             }
             else
             {
-                Type = 7;
+                Type = BluOsDevice.ListItemTypeText;
             }
 
 
@@ -373,30 +373,30 @@ namespace BluOs
             if (data.Attribute("playURL") != null)
             {
                 PlayUrl = data.Attribute("playURL").Value;
-                if (this.Type == 4 || this.Type == 5)
+                if (this.Type == BluOsDevice.ListItemTypeAlbum || this.Type == BluOsDevice.ListItemTypePlaylist)
                 {
                     AutoPlayUrl = PlayUrl;
-                    AutoPlayState = 1;
+                    AutoPlayState = BluOsDevice.Show;
                 }
             }
             if (data.Attribute("autoplayURL") != null)
             {
                 AutoPlayUrl = data.Attribute("autoplayURL").Value;
-                AutoPlayState = 1;
+                AutoPlayState = BluOsDevice.Show;
             }
             else
             {
-                if(AutoPlayState != 1)
-                    AutoPlayState =  0;
+                if(AutoPlayState != BluOsDevice.Show)
+                    AutoPlayState = BluOsDevice.Hide;
             }
             if (data.Attribute("contextMenuKey") != null)
             {
                 ContextMenuKey = HttpUtility.UrlEncode(data.Attribute("contextMenuKey").Value);
-                ContextMenuState = 1;
+                ContextMenuState = BluOsDevice.Show;
             }
             else
             {
-                ContextMenuState = 0;
+                ContextMenuState = BluOsDevice.Hide;
             }
 
             if (data.Attribute("actionURL") != null)
