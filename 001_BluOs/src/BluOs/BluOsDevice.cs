@@ -696,7 +696,7 @@ namespace BluOs {
                 }
                 case NavQueue: {
                     _queueContext.ContextIndex = joinIndex;
-                    _contextMenuResults = BrowseContext.QueueContext();
+                    _contextMenuResults = BrowseContext.QueueContextMenu();
                     SetContextMenuItemText(1, _contextMenuResults.Items[0].Text1);
                     SetContextMenuItemText(2, _contextMenuResults.Items[1].Text1);
                     SetContextMenuItemText(3, _contextMenuResults.Items[2].Text1);

@@ -225,7 +225,7 @@ namespace BluOs
                 End = Items.Count - 1;
         }
 
-        public static BrowseContext QueueContext()
+        public static BrowseContext QueueContextMenu()
         {
             var context = new BrowseContext();
             context.Items.Add(new BrowseItem("Play Now"));
