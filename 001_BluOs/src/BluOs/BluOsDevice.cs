@@ -552,8 +552,6 @@ namespace BluOs {
             SetListBackButtonVisibility(Hide);
             SetListNextButtonVisibility(Hide);
             SetSearchButtonVisibility(Hide);
-            SetListNextButtonVisibility(Hide);
-            SetListBackButtonVisibility(Hide);
             SetPlayAllButtonVisiblity(Hide);
             for (ushort i = 1; i <= _presetsContext.Items.Count; i++) {
                 SetMainListItemType(i, ListItemTypeText);
