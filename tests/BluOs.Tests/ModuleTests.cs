@@ -11,7 +11,7 @@ namespace BluOs.Tests
     /// <summary>Each job of the module, through the processor stand-in, against the player stand-in.</summary>
     public class ModuleTests
     {
-        private const string CommunicationError = "Communication Error while receiving data.  Press OK button to retry.";
+        private const string NotCommunicating = "Device is not communicating.  Press OK button to retry.";
 
         [Fact]
         public void ConnectShowsNowPlayingAndInUseLowStopsPolling()
@@ -301,7 +301,7 @@ namespace BluOs.Tests
             using (var rig = new ModuleRig(withPlayer: false))
             {
                 rig.Processor.SetDigital("INUSE", 0, true);
-                rig.WaitFor("ERRORMESSAGE", CommunicationError);
+                rig.WaitFor("ERRORMESSAGE", NotCommunicating, 45000);
                 ModuleRig.WaitUntil(() => rig.Count("ERROREVENT", "0") > 0, 4000, "ERROREVENT to fall");
                 Assert.True(rig.Count("ERROREVENT", "1") > 0);
 

@@ -134,7 +134,11 @@ namespace BluOs
         {
             try
             {
-
+                // A failed or aborted request is left to time out, and is counted as a timeout
+                if (error != HTTP_CALLBACK_ERROR.COMPLETED)
+                {
+                    return;
+                }
                 CrestronInvoke.BeginInvoke((o) => ReturnCallback(data, paramUserObject));
             }
             catch (Exception ex)
