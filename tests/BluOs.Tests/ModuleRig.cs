@@ -68,6 +68,15 @@ namespace BluOs.Tests
             Processor.Press(name, index);
         }
 
+        /// <summary>Sends a request to the player as another controller, such as the BluOS app, would.</summary>
+        public void SendFromApp(string path)
+        {
+            using (var client = new System.Net.Http.HttpClient())
+            {
+                client.GetStringAsync(Url(path)).Wait();
+            }
+        }
+
         public string Url(string path)
         {
             return "http://127.0.0.1:" + Port + path;

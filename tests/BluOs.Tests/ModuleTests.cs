@@ -261,6 +261,8 @@ namespace BluOs.Tests
                 rig.Processor.SetAnalog("VOLUME", 50);
                 rig.WaitFor("VOLUMEFEEDBACK", "32443");
                 Assert.Contains("GET /Volume?level=50", rig.Requests);
+                rig.SendFromApp("/Volume?level=0");
+                rig.WaitFor("VOLUMEFEEDBACK", "0");
             }
         }
 

@@ -490,7 +490,7 @@ namespace BluOs {
                 // Volume
                 if (responseData.Element("volume") != null) {
                     short rawVolume = short.Parse(responseData.Element("volume").Value);
-                    if (rawVolume > 0) {
+                    if (rawVolume >= 0) {
                         if (_volume != ushort.Parse(responseData.Element("volume").Value)) {
                             _volume = ushort.Parse(responseData.Element("volume").Value);
                             SetVolumeFeedback((ushort)((65536 * _volume) / 101));
