@@ -226,7 +226,8 @@ namespace BluOsPlayer
                 new XElement("title3", _title3), new XElement("image", _image));
             if (_stationImage != null) status.Add(new XElement("stationImage", _stationImage));
             if (_streamUrl != null) status.Add(new XElement("streamUrl", _streamUrl));
-            if (_totalLength > 0) status.Add(new XElement("totlen", _totalLength), new XElement("secs", (int)_secs));
+            // An input has no length: its seconds count against a length of 0
+            if (_totalLength > 0 || _service == "Capture") status.Add(new XElement("totlen", _totalLength), new XElement("secs", (int)_secs));
             if (_song >= 0) status.Add(new XElement("song", _song));
             if (_service == "Tidal")
             {

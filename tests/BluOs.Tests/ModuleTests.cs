@@ -281,6 +281,8 @@ namespace BluOs.Tests
                     rig.WaitFor("SERVICENAME", "Inputs");
                 }
                 rig.WaitFor("SKIPBUTTONVISIBILITY", "0");
+                rig.SendFromApp("/Volume?level=10");
+                rig.WaitFor("VOLUMEFEEDBACK", "6488");
             }
         }
 

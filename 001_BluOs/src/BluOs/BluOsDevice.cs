@@ -480,7 +480,7 @@ namespace BluOs {
                                 SetTrackCurrentTimeText(minutes + ":" + seconds);
                             }
                             // Update Progress feedback
-                            SetTrackProgressFeedback((ushort)((_trackCurrentTime * 65535) / _trackTotalTime));
+                            SetTrackProgressFeedback((ushort)(_trackTotalTime > 0 ? (_trackCurrentTime * 65535) / _trackTotalTime : 0));
                         }
                     }
                 } else {
