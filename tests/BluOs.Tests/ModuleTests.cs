@@ -111,6 +111,9 @@ namespace BluOs.Tests
                 rig.WaitFor("MAINLISTITEMTEXT1[1]", "[Songs]");
                 rig.WaitFor("MAINLISTITEMTEXT1[2]", "Song 7-2");
                 rig.WaitFor("MAINLISTSIZE", "7");
+                rig.Processor.SetSerial("SEARCHTEXTENTRY", "Rock & Roll");
+                rig.Press("SEARCHENTER");
+                ModuleRig.WaitUntil(() => rig.Requests.Contains("GET /Browse?key=LocalMusic%3Asearch&q=Rock%20%26%20Roll"), 8000, "the whole search text");
             }
         }
 

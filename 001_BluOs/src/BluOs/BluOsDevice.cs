@@ -62,7 +62,7 @@ namespace BluOs {
         private BrowseContext _browseContext;
         private readonly Stack<BrowseHistoryItem> _browseHistory;
         private BrowseContext _contextMenuResults;
-        public string SearchText;
+        public string SearchText = string.Empty;
 
         // Now Playing Context
         private Service _currentService;
@@ -803,8 +803,8 @@ namespace BluOs {
 
         public void Search() {
             if (_browseContext.SearchKey != null) {
-                _browseHistory.Push(new BrowseHistoryItem("/Browse?key=" + _browseContext.SearchKey + "&q=" + SearchText, _browseContext.Start));
-                _httpComm.Get(DeviceAddress + "/Browse?key=" + _browseContext.SearchKey + "&q=" + SearchText, ParseBrowseResponse);
+                _browseHistory.Push(new BrowseHistoryItem("/Browse?key=" + _browseContext.SearchKey + "&q=" + Uri.EscapeDataString(SearchText), _browseContext.Start));
+                _httpComm.Get(DeviceAddress + "/Browse?key=" + _browseContext.SearchKey + "&q=" + Uri.EscapeDataString(SearchText), ParseBrowseResponse);
             }
         }
 
